@@ -63,10 +63,9 @@ public class ProgramTests
         Assert.Equal(4, seen[2]);
 
         HotScore low = new HotScore { Value = 1 };
-        HotScore high = new HotScore { Value = 9 };
+        HotScore high = new HotScore { Value = 300 };
         List<Adapt_IMessage.Adaptor> messages = new List<Adapt_IMessage.Adaptor> { Wrap(appDomain, low), Wrap(appDomain, high) };
         Func<Adapt_IMessage.Adaptor, Adapt_IMessage.Adaptor, int> bySize = (x, y) => y.CalculateSize() - x.CalculateSize();
-        high.Value = 300;
         messages.Sort(manager.ConvertToDelegate<Comparison<Adapt_IMessage.Adaptor>>(bySize));
         Assert.Equal(3, messages[0].CalculateSize());
 
